@@ -120,7 +120,6 @@ namespace WpfApplication1
             {
                 try
                 {
-                    ipCameraConnected = true;
                     string host = HostTextBox.Text;
                     string user = UserTextBox.Text;
                     string password = Password.Password;
@@ -131,6 +130,7 @@ namespace WpfApplication1
                         cameraLog("Any available camera, please connect a camera");
                         return;
                     }
+                    ipCameraConnected = true;
                     connector.Connect(ipCamera.VideoChannel, provider);
                     ipCamera.Start();
                     this.videoViewerWpf.Start();
