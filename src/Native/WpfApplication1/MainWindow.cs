@@ -66,6 +66,7 @@ namespace WpfApplication1
 
         List<AForge.Controls.Joystick.DeviceInfo> devices = AForge.Controls.Joystick.GetAvailableDevices();
         AForge.Controls.Joystick joystick;
+        private DispatcherTimer dispatcherTimer;
 
         public string sendLeftMotorSpeed;
         public string sendRightMotorSpeed;
@@ -686,9 +687,18 @@ namespace WpfApplication1
                         IPAddress ip = IPAddress.Any;
                         IPEndPoint ipEnd = new IPEndPoint(ip, port);
                         this.listeningSocket = new System.Net.Sockets.Socket(ip.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-                        this.listeningSocket.Bind(ipEnd);
-                        // 10: korlátozott figyelő csatorna , a TCP összeköttetések befogadására (passziv megnyitás)
-                        this.listeningSocket.Listen(10);
+                        try
+                        {
+                            this.listeningSocket.Bind(ipEnd);
+                            // 10: korlátozott figyelő csatorna , a TCP összeköttetések befogadására (passziv megnyitás)
+                            this.listeningSocket.Listen(10);
+                        }
+                        catch (SocketException socketEx)
+                        {
+                            this.listeningSocket.Close();
+                            System.Windows.MessageBox.Show(socketEx.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
+                        }
                         SocketHandler socketHandler = new SocketHandler(this.listeningSocket, this);
                         serverThread = new Thread(socketHandler.startListening);
                         serverThread.Start();
@@ -762,17 +772,17 @@ namespace WpfApplication1
                 this.sleepCameraModeButton.Content = " Switch OFF\r   Camera\r Sleep Mode";
                 this.sleepCameraModeButton.Foreground = Brushes.Red;
 
-                ipCameraConnected = false;
                 // Az IP kamerával létesítendő kapcsolat nagyon fontos a szoftver megfelelő működéséhez
                 string host = HostTextBox.Text; // IP kamera IP címe
                 string user = UserTextBox.Text; // IP kamerához megadott felhasználói név
                 string password = Password.Password; // IP kamerához megadott jelszó
-                ipCamera = Ozeki.Media.IPCamera.IPCameraFactory.GetCamera(host, user, password, false);
-                if (ipCamera == null)
+                if (!ipCameraConnected)
                 {
                     cameraLog("Any available camera, please connect a camera");
+                    setCommandsSend(headlightStatus, sleepCameraModeStatus);
                     return;
                 }
+                ipCameraConnected = false;
                 videoViewerWpf.Stop();
                 cameraLog("Disconnecting");
                 ipCamera.Disconnect(); // kapcsolat bontása a kamerával
@@ -903,11 +913,13 @@ namespace WpfApplication1
         /// </returns>
         private void gamepadConnectButtonClick(object sender, RoutedEventArgs e)
         {
-            DispatcherTimer dispatcherTimer = new DispatcherTimer();
             string host = HostTextBox.Text; // IP kamera IP címe
             string user = UserTextBox.Text; // IP kamerához megadott felhasználói név
             string password = Password.Password; // IP kamerához megadott jelszó
-            ipCamera = Ozeki.Media.IPCamera.IPCameraFactory.GetCamera(host, user, password, false);
+            if (!ipCameraConnected)
+            {
+                ipCamera = Ozeki.Media.IPCamera.IPCameraFactory.GetCamera(host, user, password, false);
+            }
             if (ipCamera == null)
             {
                 return;
@@ -933,6 +945,7 @@ namespace WpfApplication1
                     }
                 }
                 gamepadSelectionComboBox.IsEnabled = false;
+                dispatcherTimer = new DispatcherTimer();
                 dispatcherTimer.Tick += new EventHandler(TimerTick);
                 dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, 1);
                 dispatcherTimer.Start();
