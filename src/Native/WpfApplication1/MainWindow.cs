@@ -773,9 +773,6 @@ namespace WpfApplication1
                 this.sleepCameraModeButton.Foreground = Brushes.Red;
 
                 // Az IP kamerával létesítendő kapcsolat nagyon fontos a szoftver megfelelő működéséhez
-                string host = HostTextBox.Text; // IP kamera IP címe
-                string user = UserTextBox.Text; // IP kamerához megadott felhasználói név
-                string password = Password.Password; // IP kamerához megadott jelszó
                 if (!ipCameraConnected)
                 {
                     cameraLog("Any available camera, please connect a camera");
