@@ -1137,7 +1137,7 @@ namespace WpfApplication1
                 leftJoystickSpeed = 0;
             }
 
-            leftJoystickSpeed = Math.Round((double)leftJoystickSpeed, 2);
+            leftJoystickSpeed = Math.Round(leftJoystickSpeed, 2);
             setGamepadSpeedLeftForward(leftJoystickSpeed.ToString());
         }
         /// <param name="gamepadSpeedRight">jobb joystick-től haladó gamepad érték </param>
@@ -1159,7 +1159,7 @@ namespace WpfApplication1
                 rightJoystickSpeed = 0;
             }
 
-            rightJoystickSpeed = Math.Round((double)rightJoystickSpeed, 2);
+            rightJoystickSpeed = Math.Round(rightJoystickSpeed, 2);
             setGamepadSpeedRightForward(rightJoystickSpeed.ToString());
         }
         /// <param name="gamepadSpeedLeft">bal joystick-től haladó gamepad értékei </param>
@@ -1176,14 +1176,14 @@ namespace WpfApplication1
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba,  számításhiba kiküszöbölése
                 gamepadSpeedLeft = -(gamepadSpeedLeft * 100);
-                gamepadSpeedLeft = Math.Round((double)gamepadSpeedLeft, 2);
+                gamepadSpeedLeft = Math.Round(gamepadSpeedLeft, 2);
                 vannakeztesztelni = gamepadSpeedLeft.ToString();
             }
             else if (gamepadSpeedLeft > 0.024)
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedLeft = gamepadSpeedLeft * 100;
-                gamepadSpeedLeft = Math.Round((double)gamepadSpeedLeft, 2);
+                gamepadSpeedLeft = Math.Round(gamepadSpeedLeft, 2);
                 vannakeztesztelni = gamepadSpeedLeft.ToString();
             }
         }
@@ -1201,7 +1201,7 @@ namespace WpfApplication1
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedLeftNew = -(gamepadSpeedLeft * 100);
-                gamepadSpeedLeftNew = Math.Round((double)gamepadSpeedLeftNew, 0);
+                gamepadSpeedLeftNew = Math.Round(gamepadSpeedLeftNew, 0);
                 sendLeftMotorSpeedString = gamepadSpeedLeftNew.ToString();
                 if (gamepadSpeedLeftNew < 10)
                 {
@@ -1221,7 +1221,7 @@ namespace WpfApplication1
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedLeftNew = gamepadSpeedLeft * 100;
-                gamepadSpeedLeftNew = Math.Round((double)gamepadSpeedLeftNew, 0);
+                gamepadSpeedLeftNew = Math.Round(gamepadSpeedLeftNew, 0);
                 sendLeftMotorSpeedString = gamepadSpeedLeftNew.ToString();
                 if (gamepadSpeedLeftNew < 10)
                 {
@@ -1256,14 +1256,14 @@ namespace WpfApplication1
             {
                 // a gamepadSpeedRight átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRight = -(gamepadSpeedRight * 100);
-                gamepadSpeedRight = Math.Round((double)gamepadSpeedRight, 2);
+                gamepadSpeedRight = Math.Round(gamepadSpeedRight, 2);
                 teszt = gamepadSpeedRight.ToString();
             }
             else if (gamepadSpeedRight > 0.23800001144092)
             {
                 // a gamepadSpeedRight átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRight = gamepadSpeedRight * 100;
-                gamepadSpeedRight = Math.Round((double)gamepadSpeedRight, 2);
+                gamepadSpeedRight = Math.Round(gamepadSpeedRight, 2);
                 teszt = gamepadSpeedRight.ToString();
             }
         }
@@ -1281,7 +1281,7 @@ namespace WpfApplication1
             {
                 // a gamepadspeedright átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRightNew = -(gamepadSpeedRight * 100);
-                gamepadSpeedRightNew = Math.Round((double)gamepadSpeedRightNew, 0);
+                gamepadSpeedRightNew = Math.Round(gamepadSpeedRightNew, 0);
                 sendRightMotorSpeedString = gamepadSpeedRightNew.ToString();
 
                 if (gamepadSpeedRightNew < 10)
@@ -1301,7 +1301,7 @@ namespace WpfApplication1
             {
                 // a gamepadspeedright átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRightNew = gamepadSpeedRight * 100;
-                gamepadSpeedRightNew = Math.Round((double)gamepadSpeedRightNew, 0);
+                gamepadSpeedRightNew = Math.Round(gamepadSpeedRightNew, 0);
                 sendRightMotorSpeedString = gamepadSpeedRightNew.ToString();
                 if (gamepadSpeedRightNew < 10)
                 {
