@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -1001,12 +1000,7 @@ namespace WpfApplication1
 
                     }
                     setCommandsSend(headlightStatus, sleepCameraModeStatus); // setCommandsSend vagy kifejezés meghívása a küldött commandokra 
-                    Task<int> task = Task.Run(async () => // Async metódus 400 ms várakozással
-                       {
-                          await Task.Delay(400); // metódus időzítése 400 ms-re késleltetve pause
-                          return 42; // a metódus visszatérési értéke
-                      });
-                    task.Wait();
+                    Thread.Sleep(400); // metódus időzítése 400 ms-re késleltetve pause
 
                 }
                 if (State.IsButtonPressed(AForge.Controls.Joystick.Buttons.Button1))
