@@ -1165,20 +1165,20 @@ namespace WpfApplication1
 
         {
 
-            string vannakeztesztelni;
+            string gamepadSpeedLeftString;
             if (gamepadSpeedLeft < 0)
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba,  számításhiba kiküszöbölése
                 gamepadSpeedLeft = -(gamepadSpeedLeft * 100);
                 gamepadSpeedLeft = Math.Round(gamepadSpeedLeft, 2);
-                vannakeztesztelni = gamepadSpeedLeft.ToString();
+                gamepadSpeedLeftString = gamepadSpeedLeft.ToString();
             }
             else if (gamepadSpeedLeft > 0.024)
             {
                 // a gamepadspeedleft átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedLeft = gamepadSpeedLeft * 100;
                 gamepadSpeedLeft = Math.Round(gamepadSpeedLeft, 2);
-                vannakeztesztelni = gamepadSpeedLeft.ToString();
+                gamepadSpeedLeftString = gamepadSpeedLeft.ToString();
             }
         }
         /// <param name="gamepadSpeedLeft">bal joystick-től haladó gamepad értékei </param>
@@ -1245,20 +1245,20 @@ namespace WpfApplication1
         /// </remarks>
         public void CalculateSpeedRight(double gamepadSpeedRight)
         {
-            string teszt;
+            string gamepadSpeedRightString;
             if (gamepadSpeedRight < 0)
             {
                 // a gamepadSpeedRight átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRight = -(gamepadSpeedRight * 100);
                 gamepadSpeedRight = Math.Round(gamepadSpeedRight, 2);
-                teszt = gamepadSpeedRight.ToString();
+                gamepadSpeedRightString = gamepadSpeedRight.ToString();
             }
             else if (gamepadSpeedRight > 0.23800001144092)
             {
                 // a gamepadSpeedRight átkonvertálása -100-ból +100ba, számításhiba kiküszöbölése
                 gamepadSpeedRight = gamepadSpeedRight * 100;
                 gamepadSpeedRight = Math.Round(gamepadSpeedRight, 2);
-                teszt = gamepadSpeedRight.ToString();
+                gamepadSpeedRightString = gamepadSpeedRight.ToString();
             }
         }
         /// <param name="gamepadSpeedRight">jobb joystick-től haladó gamepad értékei </param>

@@ -67,10 +67,10 @@ namespace WpfApplication1
                         }
 
                         // send back to client 
-                        string sendMessage2 = myWindow.sendCommandString;
-                        string sendMessage1 = myWindow.sendLeftMotorSpeed; // left motor value string
-                        string sendMessage3 = myWindow.sendRightMotorSpeed; // right motor value string
-                        sendMessage = sendMessage1 + sendMessage3 + sendMessage2; // create string to send
+                        string commandString = myWindow.sendCommandString;
+                        string leftMotorSpeed = myWindow.sendLeftMotorSpeed; // left motor value string
+                        string rightMotorSpeed = myWindow.sendRightMotorSpeed; // right motor value string
+                        sendMessage = leftMotorSpeed + rightMotorSpeed + commandString; // create string to send
                         sendMessageBytes = Encoding.ASCII.GetBytes(sendMessage); // convert string into a set of bytes to send
                         connectionHandlingSocket.Send(sendMessageBytes); // send data to the client
 
