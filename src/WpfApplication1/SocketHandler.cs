@@ -74,11 +74,9 @@ namespace WpfApplication1
                         sendMessageBytes = Encoding.ASCII.GetBytes(sendMessage); // convert string into a set of bytes to send
                         connectionHandlingSocket.Send(sendMessageBytes); // send data to the client
 
-                        int messageLength = numberOfBytes; // get number of bytes of the received data
-
                         int messageSendLength = sendMessageBytes.Length; // get number of byttes of the send data
 
-                        myWindow.bufferMessage("Message send, lenght: " + messageSendLength + "bytes / Message received, length: " + messageLength + "bytes");
+                        myWindow.bufferMessage("Message send, lenght: " + messageSendLength + "bytes / Message received, length: " + numberOfBytes + "bytes");
                     }
                 }
                 catch (SocketException socketEx) // catch if socket exceptiuon error has been thrown and if so do the following
