@@ -11,7 +11,7 @@ using System.Windows.Threading;
 
 namespace WpfApplication1
 {
-    public partial class MainWindow : System.Windows.Window
+    public partial class MainWindow : Window
     {
         // csak akkor engedélyezi az app UI elemekhez hoozzáférést, ha atMainWindow a felsőbbrend threadban van elindítva
         public delegate void errorLogCallBack(string errorLogLine);
@@ -51,7 +51,7 @@ namespace WpfApplication1
         private Ozeki.Media.IPCamera.IIPCamera ipCamera;
         private Ozeki.Media.MediaHandlers.MediaConnector connector;
        
-        private System.Net.Sockets.Socket listeningSocket;
+        private Socket listeningSocket;
         private Thread serverThread;
         public bool listening;
         private bool ipCameraConnected;
@@ -685,7 +685,7 @@ namespace WpfApplication1
                     {
                         IPAddress ip = IPAddress.Any;
                         IPEndPoint ipEnd = new IPEndPoint(ip, port);
-                        this.listeningSocket = new System.Net.Sockets.Socket(ip.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                        this.listeningSocket = new Socket(ip.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                         try
                         {
                             this.listeningSocket.Bind(ipEnd);
@@ -695,7 +695,7 @@ namespace WpfApplication1
                         catch (SocketException socketEx)
                         {
                             this.listeningSocket.Close();
-                            System.Windows.MessageBox.Show(socketEx.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            MessageBox.Show(socketEx.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                             return;
                         }
                         SocketHandler socketHandler = new SocketHandler(this.listeningSocket, this);
@@ -709,7 +709,7 @@ namespace WpfApplication1
                 }
                 else
                 {
-                    System.Windows.MessageBox.Show("Invalid port number", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show("Invalid port number", "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
             else
@@ -929,7 +929,7 @@ namespace WpfApplication1
                 {
                     joystick = new AForge.Controls.Joystick(gamepadSelectionComboBox.SelectedIndex);
                 }
-                catch (System.ArgumentException)
+                catch (ArgumentException)
                 {
                     string errorString = "Please, connect a valid gamepad and restart the aplication";
                     string errorCaption = "Gamepad connection failed";
