@@ -13,7 +13,7 @@ namespace WpfApplication1
         private Socket listeningSocket;
         private MainWindow myWindow;
         public string sendLeftMotorSpeed;
-        public string sendRightSpeedMotor;
+        public string sendRightMotorSpeed;
         public string gamepadSpeedLeftForwardString;
         public string gamepadSpeedLeftReverseString;
 
